@@ -26,7 +26,7 @@ namespace Zalnovel.Model {
 				result = list;
 			}
 			else {
-				switch (System.Type.GetTypeCode(t)) {
+				switch (Type.GetTypeCode(t)) {
 				case TypeCode.Boolean:
 					// Only the exact text "True" gives true; "true" or "yes" give false.
 					result = value == "True";

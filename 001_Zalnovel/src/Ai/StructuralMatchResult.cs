@@ -1,0 +1,6 @@
+namespace Zalnovel.Ai
+{
+    public class StructuralMatchResult
+    {
+    }
+}

@@ -1,0 +1,4 @@
+namespace Zalnovel.Model {
+	public class Descriptor : Entity {
+	}
+}

@@ -1,0 +1,10 @@
+namespace Zalnovel.Model {
+	public class Entity : IEntity {
+		public string Name {
+			get { return FName; }
+			set { FName = value; }
+		}
+
+		string FName;
+	}
+}

@@ -26,7 +26,7 @@ namespace VisioExporter
       List<string> groups = new List<string>();
       foreach (Link link in uniqueLinks.Values)
       {
-        // EventPath requires every event to contain a '.'. Events of the machine's own group are
+        // Events of the machine's own group, and events without a '.' (empty path), are
         // skipped here, because the machine's own header is included separately below.
         string path = link.EventPath();
         if (!groups.Contains(path) && !stateMachine.FMachineName.EndsWith(path))
@@ -421,9 +421,9 @@ namespace VisioExporter
         Dictionary<string, Link> uniqueLinks = FindUniqueLinks();
         foreach (Link link in uniqueLinks.Values)
         {
-          // Links whose event name is "*" get a default-handler body; all others get a typed
+          // "Default" links get a default-handler body; all others get a typed
           // message handler.
-          if (link.EventName() == "*")
+          if (link.EventName() == "Default")
           {
             PrintDefaultHandler(link, w, indent);
           }

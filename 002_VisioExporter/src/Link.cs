@@ -97,8 +97,9 @@ namespace VisioExporter
 
     public string EventPath()
     {
-      // Throws if Event has no '.', because LastIndexOf then returns -1.
-      return Event.Substring(0, Event.LastIndexOf('.'));
+      // An event without a '.' (such as "Default") has an empty path.
+      int i = Event.LastIndexOf('.');
+      return i < 0 ? "" : Event.Substring(0, i);
     }
 
     /// <summary>

@@ -1,0 +1,44 @@
+// Stand-in for Visio, a host program that can't run here: it reads a model from the XML file that Documents.cs describes.
+using System.IO;
+using System.Xml.Linq;
+
+namespace Microsoft.Office.Interop.Visio
+{
+  public class Page
+  {
+    // A blank 1x1 PNG: the picture of the page is not rendered
+    private static readonly byte[] BlankPng =
+    {
+      0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00, 0x00, 0x00, 0x0D, 0x49, 0x48, 0x44, 0x52,
+      0x00, 0x00, 0x00, 0x01, 0x00, 0x00, 0x00, 0x01, 0x08, 0x00, 0x00, 0x00, 0x00, 0x3A, 0x7E, 0x9B,
+      0x55, 0x00, 0x00, 0x00, 0x0A, 0x49, 0x44, 0x41, 0x54, 0x78, 0x9C, 0x63, 0xF8, 0x0F, 0x00, 0x01,
+      0x01, 0x01, 0x00, 0xB1, 0x38, 0xF6, 0x14, 0x00, 0x00, 0x00, 0x00, 0x49, 0x45, 0x4E, 0x44, 0xAE,
+      0x42, 0x60, 0x82
+    };
+
+    private readonly string name;
+    private readonly Shapes shapes = new Shapes();
+
+    internal Page(XElement page)
+    {
+      name = (string)page.Attribute("Name");
+      foreach (XElement shape in page.Elements("Shape"))
+        shapes.Add(new Shape(shape, shapes));
+    }
+
+    public string Name
+    {
+      get { return name; }
+    }
+
+    public Shapes Shapes
+    {
+      get { return shapes; }
+    }
+
+    public void Export(string fileName)
+    {
+      File.WriteAllBytes(fileName, BlankPng);
+    }
+  }
+}

@@ -75,7 +75,7 @@ namespace VisioExporter
         w.WriteLine(indent + "  /// <summary>");
         w.WriteLine(indent + "  /// Конструктор");
         w.WriteLine(indent + "  /// </summary>");
-        w.WriteLine(indent + "  MachineBase(IKernelApi * api) : SystemObject<Machine, ISystemObject>(\"" + stateMachine.FMachineName + "\", api)");
+        w.WriteLine(indent + "  MachineBase(IKernelApi * api) : SystemObject<Implementation, ISystemObject>(\"" + stateMachine.FMachineName + "\", api)");
         w.WriteLine(indent + "  {");
         w.WriteLine(indent + "  }");
 
@@ -336,7 +336,7 @@ namespace VisioExporter
         w.WriteLine(indent + "END_HANDLERS_MAP()");
         indent = indent.Substring(2);
         w.WriteLine(indent + "public:");
-        w.WriteLine(indent + "  Machine(IKernelApi * api) : SystemObject<Machine, ISystemObject>(\"Eldavel.Framework.Kernel.FileSystem\", api)");
+        w.WriteLine(indent + "  Machine(IKernelApi * api) : SystemObject<Machine, ISystemObject>(\"" + stateMachine.FMachineName + "\", api)");
         w.WriteLine(indent + "  {");
         w.WriteLine(indent + "  }");
         w.WriteLine(indent + "protected:");

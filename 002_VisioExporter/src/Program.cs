@@ -16,7 +16,7 @@ namespace VisioExporter
     // Список документов изображающих описание машин
     private static readonly List<string> FSources = new List<string>();
     // Каталог для сохранения результатов
-    private static string FOutput;
+    private static string FOutput = ".";
     // Флаг позволяющий разбирать список файлов в документах
     private static bool FHeaders;
 
@@ -85,13 +85,14 @@ namespace VisioExporter
       foreach (var source in FSources)
       {
         // An exception from one model is reported below and the loop moves on to the next source.
+        Document document = null;
         try
         {
           Console.WriteLine();
           Console.WriteLine("[CONVERTER] Обрабатываем модель:");
           Console.WriteLine("  " + source);
           // Открываем документ в invisible приложении Visio
-          var document = visio.Documents.OpenEx(source, (short)2242);
+          document = visio.Documents.OpenEx(source, (short)2242);
           if (document != null)
           {
             // получаем страницы
@@ -114,7 +115,6 @@ namespace VisioExporter
               }
             }
             PrintStatus(true);
-            document.Close();
           }
         }
         catch (Exception ex)
@@ -122,6 +122,11 @@ namespace VisioExporter
           PrintStatus(false);
           Fail("Экспортировать машину состояний из модели не удалось!");
           Console.WriteLine(ex.ToString());
+        }
+        finally
+        {
+          if (document != null)
+            document.Close();
         }
       }
       visio.Quit();

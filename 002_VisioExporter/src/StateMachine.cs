@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Office.Interop.Visio;
 
 namespace VisioExporter
@@ -72,14 +73,14 @@ namespace VisioExporter
             if (from == null)
             {
               if (to != null)
-                Console.WriteLine("[ERROR] Invalid link : {0}, to {1}", events[0], to.Name);
+                Console.WriteLine("[ERROR] Invalid link : {0}, to {1}", events.FirstOrDefault(), to.Name);
               else
-                Console.WriteLine("[ERROR] Invalid link : {0} (from and to is undefined)", events[0]);
+                Console.WriteLine("[ERROR] Invalid link : {0} (from and to is undefined)", events.FirstOrDefault());
               continue;
             }
             if (to == null)
             {
-              Console.WriteLine("[ERROR] Invalid link : {0}, from {1}", events[0], from.Name);
+              Console.WriteLine("[ERROR] Invalid link : {0}, from {1}", events.FirstOrDefault(), from.Name);
               continue;
             }
 
@@ -121,9 +122,8 @@ namespace VisioExporter
           state.IsEndState = ss == "RGB(0; 0; 0)";
           state.IsStartState = ss == "RGB(52; 117; 205)";
           double bm = s.get_CellsSRC(1, 2, 0).get_Result(VisUnitCodes.visNumber);
-          // This is true for any value up to about 0.010001, so 0.01 and 0 both give true and 0.02
-          // gives false.
-          state.IsPostponeFilter = (bm - 0.01 < 0.000001);
+          // Only the marker weight 0.01 gives true, so 0 and 0.02 both give false.
+          state.IsPostponeFilter = (Math.Abs(bm - 0.01) < 0.000001);
         }
         // A "Link" sheet whose text has no space and does not begin with "Комментарий" names the
         // machine; the last such sheet wins.
@@ -154,7 +154,7 @@ namespace VisioExporter
       {
         if (line.Trim().StartsWith("-"))
         {
-          result.Add(QueryEventName(line.Substring(1).Trim()));
+          result.Add(QueryEventName(QueryEventNameInternal2(line.Trim().Substring(1).Trim())));
         }
       }
       return result.ToArray();
@@ -228,9 +228,9 @@ namespace VisioExporter
 
     private string QueryStateName(string s)
     {
-      // Only '\n' ends the name here, and spaces are removed. For example, "Wait Input\nTimeOut=5"
-      // gives "WaitInput".
-      int i = s.IndexOf('\n');
+      // '\n' or '\u2028' ends the name here, and spaces are removed. For example,
+      // "Wait Input\nTimeOut=5" gives "WaitInput".
+      int i = s.IndexOfAny(new[] { '\n', '\u2028' });
       if (i > 0)
         return s.Substring(0, i).Replace(" ", "");
       else

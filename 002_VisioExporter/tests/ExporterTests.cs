@@ -83,11 +83,13 @@ namespace VisioExporter.Tests
       Assert.Contains("REGISTER_HANDLER(\"Closed\", \"Opened\", Door::Protocol::G1::Codes::Push, &Implementation::PushHandler);", machineBase);
       Assert.Contains("DECLARE_HANDLER(OpenHandler, Door::Protocol::G1::Open );", machineBase);
       Assert.DoesNotContain("CloseHandler", machineBase);
+      Assert.Contains("MachineBase(IKernelApi * api) : SystemObject<Implementation, ISystemObject>(\"Home.Door\", api)", machineBase);
 
       string header = File.ReadAllText(Path.Combine(output, "machine.h"), Cp1251);
       Assert.Contains("REGISTER_HANDLER(\"Opened\", \"Broken\", 0,  &Machine::OpenedBrokenDefaultHandler);", header);
       Assert.Contains("DECLARE_HANDLER(CloseHandler, Door::Protocol::G1::Close);", header);
       Assert.Contains("void OpenedBrokenDefaultHandlerSystem(IMessage * m);", header);
+      Assert.Contains("Machine(IKernelApi * api) : SystemObject<Machine, ISystemObject>(\"Home.Door\", api)", header);
 
       string source = File.ReadAllText(Path.Combine(output, "machine.cpp"), Cp1251);
       Assert.Contains("bool Machine::OpenHandler(const Door::Protocol::G1::Open & message, Door::Protocol::G1::OpenAnswer & answer)", source);

@@ -73,7 +73,8 @@ namespace VisioExporter.Tests
       try
       {
         var wall = Shape(9, "Rectangle.9", "Wall");
-        var machine = new StateMachine(Open(State(1, "A"), State(2, "B"), wall, Connector(3, "Lock", 1, 9), Connector(4, "Back", 9, 2)));
+        var machine = new StateMachine(Open(State(1, "A"), State(2, "B"), wall, Connector(3, "Lock", 1, 9), Connector(4, "Back", 9, 2),
+          Connector(5, "", 1, 9)));
 
         Assert.Empty(Find(machine, "A").Links);
       }
@@ -83,6 +84,7 @@ namespace VisioExporter.Tests
       }
       Assert.Contains("[ERROR] Invalid link : Door.Lock, from A", console.ToString());
       Assert.Contains("[ERROR] Invalid link : Door.Back, to B", console.ToString());
+      Assert.Contains("[ERROR] Invalid link : , from A", console.ToString());
     }
 
     [Fact]

@@ -10,20 +10,22 @@ namespace Zalnovel.System
     {
         public static Int32 Execute(String root, String name, String arguments)
         {
-            Process process = new Process();
+            using (Process process = new Process())
+            {
             
-            process.StartInfo.CreateNoWindow = true;
-            // CreateNoWindow only takes effect when UseShellExecute is false.
-            process.StartInfo.UseShellExecute = false;
-            process.StartInfo.Arguments = arguments;
+                process.StartInfo.CreateNoWindow = true;
+                // CreateNoWindow only takes effect when UseShellExecute is false.
+                process.StartInfo.UseShellExecute = false;
+                process.StartInfo.Arguments = arguments;
 
-            process.StartInfo.FileName = root + Os.Separator + name + "." + Os.Executable;
+                process.StartInfo.FileName = root + Os.Separator + name + "." + Os.Executable;
 
-            // -1 means no process was started; otherwise the tool's own exit code is returned.
-            if (!process.Start()) return -1;
+                // -1 means no process was started; otherwise the tool's own exit code is returned.
+                if (!process.Start()) return -1;
 
-            process.WaitForExit();
-            return process.ExitCode;
+                process.WaitForExit();
+                return process.ExitCode;
+            }
         }
     }
 }

@@ -265,7 +265,7 @@ namespace VisioExporter
       int i = s.IndexOf('(');
       if (i <= 0) return "";
       int l = s.IndexOf(')');
-      return l > i ? s.Substring(i + 1, l - i - 1).Replace("\n", "") : "";
+      return l > i ? s.Substring(i + 1, l - i - 1).Replace("\n", "").Replace("\u2028", "") : "";
     }
 
     private State QueryState(Connect c)

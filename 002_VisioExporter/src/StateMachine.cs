@@ -154,7 +154,7 @@ namespace VisioExporter
       {
         if (line.Trim().StartsWith("-"))
         {
-          result.Add(QueryEventName(QueryEventNameInternal2(line.Trim().Substring(1).Trim())));
+          result.Add(QueryEventName(QueryEventNameInternal2(line.Trim().Substring(1)).Trim()));
         }
       }
       return result.ToArray();

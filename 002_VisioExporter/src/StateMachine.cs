@@ -154,13 +154,13 @@ namespace VisioExporter
       {
         if (line.Trim().StartsWith("-"))
         {
-          result.Add(QueryEventName(QueryEventNameInternal2(line.Trim().Substring(1)).Trim()));
+          result.Add(QueryEventName(QueryTextBeforeMarks(line.Trim().Substring(1)).Trim()));
         }
       }
       return result.ToArray();
     }
 
-    private string QueryEventNameInternal(string s)
+    private string QueryFirstLine(string s)
     {
       int i = s.IndexOf('\n');
       int k = s.IndexOf('\u2028');
@@ -175,7 +175,7 @@ namespace VisioExporter
       return s;
     }
 
-    private string QueryEventNameInternal2(string s)
+    private string QueryTextBeforeMarks(string s)
     {
       // The text is cut at the first '-' or "<<", whichever comes first. For example,
       // "Open\n-X<<H>>" gives "Open\n". A cut at index 0 returns the text unchanged.
@@ -194,7 +194,7 @@ namespace VisioExporter
 
     private string[] QueryEventNames(string s)
     {
-      s = QueryEventNameInternal2(s);
+      s = QueryTextBeforeMarks(s);
       // Line breaks and '/' both separate events, and empty pieces are dropped. For example,
       // "Open/Close" on page "Door" gives "Door.Open" and "Door.Close".
       s = s.Replace('\n','/');
@@ -219,7 +219,7 @@ namespace VisioExporter
 
     private string QueryEventName(string s)
     {
-      s = QueryEventNameInternal(s);
+      s = QueryFirstLine(s);
       if (s.IndexOf(".") != -1 || s == "Default")
         return s;
       else
@@ -249,7 +249,7 @@ namespace VisioExporter
         if (i > 0)
         {
           s = s.Substring(i + 1);
-          s = QueryEventNameInternal(s);
+          s = QueryFirstLine(s);
           int n;
           if (int.TryParse(s, out n))
             return n;

@@ -370,8 +370,8 @@ namespace VisioExporter
         }
         // This returns to namespace depth, which the closing loop below relies on.
         indent = indent.Substring(2);
-        w.WriteLine(indent??"");
-        w.WriteLine(indent??"");
+        w.WriteLine(indent);
+        w.WriteLine(indent);
         w.WriteLine(indent + "};");
         for (int i = namespaces.Length - 1; i >= 0; i--)
         {
@@ -416,8 +416,8 @@ namespace VisioExporter
         w.WriteLine(indent + "//////////////////////////////////////////////////////////////////////////");
         w.WriteLine(indent + "// Обработчики событий");
         w.WriteLine(indent + "//////////////////////////////////////////////////////////////////////////");
-        w.WriteLine(indent??"");
-        w.WriteLine(indent??"");
+        w.WriteLine(indent);
+        w.WriteLine(indent);
         Dictionary<string, Link> uniqueLinks = FindUniqueLinks();
         foreach (Link link in uniqueLinks.Values)
         {
@@ -463,8 +463,6 @@ namespace VisioExporter
     private void PrintHandler(Link link, TextWriter w, string indent)
     {
       bool hasAnswer = link.CanRaise.Count > 0;
-      string[] parts = link.Event.Split('.');
-      string eventName = parts[parts.Length - 1];
       string progType = hasAnswer ? "bool" : "void";
 
       if (hasAnswer)

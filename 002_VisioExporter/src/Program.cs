@@ -96,7 +96,7 @@ namespace VisioExporter
           if (document != null)
           {
             // получаем страницы
-            for (var p = (short)0; p < document.Pages.Count; p++)
+            for (var p = 0; p < document.Pages.Count; p++)
             {
               // The Pages collection is 1-based, so p from 0 to Count-1 maps to index p+1.
               var page = document.Pages[p + 1];

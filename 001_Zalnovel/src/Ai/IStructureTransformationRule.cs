@@ -7,10 +7,10 @@ namespace Zalnovel.Ai
     /// </summary>
     public interface IStructureTransformationRule
     {
-        Zalnovel.Model.MetaTextLine GetPattern();
-        bool Fire(Zalnovel.Model.MetaTextLine root, StructuralMatchResult match);
+        MetaTextLine GetPattern();
+        bool Fire(MetaTextLine root, StructuralMatchResult match);
 
-        bool TryFire(Zalnovel.Model.MetaTextLine root);
+        bool TryFire(MetaTextLine root);
 
     }
 }
